@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+
+public class CreditsForums : MonoBehaviour
+{
+	public CreditsForums()
+	{
+	}
+
+	/// <summary>
+	/// Each touch that begins this frame is tested against this text's screen rectangle.
+	/// </summary>
+	public void Update()
+	{
+		int i = 0;
+		while (i < Input.touchCount)
+		{
+			if (Input.touches[i].phase == TouchPhase.Began)
+			{
+				this.MouseClicked(Input.touches[i].position);
+			}
+			i++;
+		}
+	}
+
+	public void MouseClicked(Vector2 Pos)
+	{
+		// A touch inside the text's screen rectangle opens the Forums scene.
+		if (base.guiText.GetScreenRect().Contains(Pos))
+		{
+			Application.LoadLevel("Forums");
+		}
+	}
+}
