@@ -38,6 +38,8 @@ public class QuitScript : MonoBehaviour {
 			// Broadcast before loading the menu so the high-score table is saved while this
 			// listener can still receive it.
 			Messenger<float>.Broadcast(MessengerMessageType.PlayerDies, 0);
+			// Quitting while paused must not leave the next level frozen.
+			Time.timeScale = 1f;
 			Application.LoadLevel("Main_Menu");
 		}
 	}
