@@ -47,7 +47,7 @@ public static class Program
 			switch (words[0])
 			{
 				case "wait":
-					for (int i = (int)Math.Round(Number(name) * 30f); i > 0 && !Engine.QuitCalled; i--)
+					for (int i = (int)Math.Round(Number(name) / FrameLength); i > 0 && !Engine.QuitCalled; i--)
 					{
 						Engine.Frame(FrameLength);
 					}
