@@ -143,17 +143,8 @@ namespace UnityEngine
 			{
 				Destroy(child);
 			}
-			StopCoroutines(gameObject);
-			if (gameObject.active)
-			{
-				foreach (MonoBehaviour script in gameObject.Scripts)
-				{
-					if (script.awake)
-					{
-						Send(script, "OnDisable");
-					}
-				}
-			}
+			// Deactivating sends OnDisable and ends the object's coroutines.
+			gameObject.active = false;
 			gameObject.destroyed = true;
 			Objects.Remove(gameObject);
 		}
