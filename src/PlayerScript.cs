@@ -149,7 +149,7 @@ public class PlayerScript : MonoBehaviour
 
 	void ResetScore(float F)
 	{
-		Points = EndOfLastLevelPoints;
+		SetPoints(EndOfLastLevelPoints);
 	}
 
 	/// <summary>
