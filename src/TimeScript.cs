@@ -26,9 +26,10 @@ public class TimeScript : MonoBehaviour {
 
 	void Hide(string s)
 	{
-		// Sends the current seconds to SetTime, and this object's own Set handler restarts the
-		// countdown with that value, so no time is lost while the level-end screen is shown.
+		// Sends the current seconds to SetTime for the level-end screen. This object's own Set
+		// handler hears it too, so the countdown is stopped after it.
 		Messenger<int>.Broadcast(MessengerMessageType.SetTime, SecondsRemaining);
+		bRunning = false;
 		guiText.enabled = false;
 	}
 
