@@ -172,6 +172,7 @@ public class GameTests
 		Menu();
 		Run("tap Start Game", "hit Gem", "tilt 0 -0.5 -0.8", "wait 30.2");
 		Assert.True(Shown("Out Of Time"));
+		Assert.Equal("Score: 0", Text("Score"));
 		Vector3 ball = Position("Ball");
 		Run("wait 1");
 		Assert.Equal(ball, Position("Ball"));
@@ -220,7 +221,7 @@ public class GameTests
 
 		Run("hit Key", "hit Door");
 		int score = int.Parse(Text("Panel Score").Substring(6));
-		Run("tap Main Menu");
+		Run("press Escape", "press Escape", "wait 46.5", "tap Main Menu");
 		AssertScene("Main_Menu");
 		Assert.Equal(score, PlayerPrefs.GetInt("HighScore0"));
 	}
@@ -267,5 +268,10 @@ public class GameTests
 		Run("click Splash", "wait 0.1", "tap Start Game", "hit Gem", "tap Quit");
 		Assert.Equal(15, PlayerPrefs.GetInt("HighScore8"));
 		Assert.Equal(15, PlayerPrefs.GetInt("HighScore9"));
+
+		Program.Start();
+		SaveTable(95, 85, 75, 65, 55, 45, 35, 25, 15, 5);
+		Run("click Splash", "wait 0.1", "tap Start Game", "hit Gem", "wait 32.5", "tap Quit");
+		Assert.Equal(5, PlayerPrefs.GetInt("HighScore9"));
 	}
 }
