@@ -51,12 +51,12 @@ public class SphereScript : MonoBehaviour {
 	void GamePaused(float f)
 	{
 		bEnabled = false;
+		StopAllCoroutines();
 	}
 
 	void GameResumed(float f)
 	{
-		// Each resume starts its own coroutine; a pause during the delay is undone when the delay
-		// ends.
+		// Each resume starts its own coroutine; a pause during the delay stops it.
 		StartCoroutine(ResumeInSeconds(fResumeDelay));
 	}
 

@@ -185,6 +185,11 @@ namespace UnityEngine
 		{
 			routines.RemoveAll(routine => routine.owner.gameObject == gameObject);
 		}
+
+		internal static void StopCoroutines(MonoBehaviour owner)
+		{
+			routines.RemoveAll(routine => routine.owner == owner);
+		}
 	}
 
 	public static class Time
