@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class CreditsMenuScript : MonoBehaviour
 {
-	public CreditsMenuScript()
-	{
-	}
-
 	/// <summary>
 	/// Each touch that begins this frame is tested against this text's screen rectangle.
 	/// </summary>

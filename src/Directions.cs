@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class Directions : MonoBehaviour
 {
-	public Directions()
-	{
-	}
-
 	/// <summary>
 	/// Each touch that begins this frame is tested against this text's screen rectangle.
 	/// </summary>

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class HighScoreDisplayScript : MonoBehaviour
 {
-	public HighScoreDisplayScript()
-	{
-	}
-
 	private void OnEnable()
 	{
 		Messenger<int>.AddListener(MessengerMessageType.ShowHighScore, UpdatePointDisplay);

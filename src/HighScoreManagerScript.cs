@@ -7,10 +7,6 @@ public class HighScoreManagerScript : MonoBehaviour
 	/// </summary>
 	public GUIText[] Texts = new GUIText[10];
 
-	public HighScoreManagerScript()
-	{
-	}
-
 	public void Awake()
 	{
 		// A key that was never written reads as 0, so an empty slot shows 0.

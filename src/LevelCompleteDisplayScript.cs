@@ -29,10 +29,6 @@ public class LevelCompleteDisplayScript : MonoBehaviour
 
 	public GUIText Time;
 
-	public LevelCompleteDisplayScript()
-	{
-	}
-
 	private void Awake()
 	{
 		// The panel and these four texts survive scene loads.

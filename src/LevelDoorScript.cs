@@ -6,10 +6,6 @@ public class LevelDoorScript : MonoBehaviour
 
 	public string NextLevel;
 
-	public LevelDoorScript()
-	{
-	}
-
 	private void OnEnable()
 	{
 		Messenger<float>.AddListener(MessengerMessageType.LevelKeyCollected, this.Unlock);

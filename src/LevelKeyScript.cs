@@ -5,10 +5,6 @@ public class LevelKeyScript : MonoBehaviour
 {
 	private Vector3 RotationVector;
 
-	public LevelKeyScript()
-	{
-	}
-
 	public void Awake()
 	{
 		// Spins 30 degrees per second about local Z, independent of frame rate.

@@ -8,10 +8,6 @@ public class LevelScript : MonoBehaviour
 
 	public string ThisLevelName;
 
-	public LevelScript()
-	{
-	}
-
 	public void Awake()
 	{
 		// Sent in Awake, so the time display gets the starting time before any Update runs.

@@ -9,10 +9,6 @@ public class LevelSelectScript : MonoBehaviour
 
 	public GUIText[] Texts;
 
-	public LevelSelectScript()
-	{
-	}
-
 	public void Awake()
 	{
 		// Index 0 is always shown. Texts and LevelNames pair by index, and later levels stay

@@ -15,10 +15,6 @@ public class MainMenuScript : MonoBehaviour
 
 	public GUIText StartGameButton;
 
-	public MainMenuScript()
-	{
-	}
-
 	/// <summary>
 	/// Entering the menu resets points and the level start score, and starts menu music.
 	/// </summary>

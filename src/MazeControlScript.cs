@@ -11,10 +11,6 @@ public class MazeControlScript : MonoBehaviour
 
 	public float MouseSensitivity = 1f;
 
-	public MazeControlScript()
-	{
-	}
-
 	private void EndOfLevelCallback(float f)
 	{
 		base.gameObject.SetActiveRecursively(false);

@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class OutOfTimeScript : MonoBehaviour
 {
-	public OutOfTimeScript()
-	{
-	}
-
 	/// <summary>
 	/// Shows the message, then restarts the level after two seconds.
 	/// </summary>

@@ -5,10 +5,6 @@ public class PauseScript : MonoBehaviour
 {
 	private bool bPaused;
 
-	public PauseScript()
-	{
-	}
-
 	/// <summary>
 	/// The pause button hides when the level-end panel appears.
 	/// </summary>
