@@ -27,8 +27,6 @@ public class HighScoreDisplayScript : MonoBehaviour
 	/// </summary>
 	private void UpdatePointDisplay(int iPoints)
 	{
-		string str = "High: ";
-		int num = iPoints;
-		base.guiText.text = string.Concat(str, num.ToString());
+		base.guiText.text = "High: " + iPoints;
 	}
 }

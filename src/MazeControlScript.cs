@@ -38,7 +38,7 @@ public class MazeControlScript : MonoBehaviour
 			base.transform.up = -tilt;
 			if (this.ShowAcceleration != null)
 			{
-				this.ShowAcceleration.text = string.Concat(new object[] { Math.Round((double)tilt.x, 4), ",", Math.Round((double)tilt.y, 4), ",", Math.Round((double)tilt.z, 4) });
+				this.ShowAcceleration.text = Math.Round(tilt.x, 4) + "," + Math.Round(tilt.y, 4) + "," + Math.Round(tilt.z, 4);
 			}
 			// A dot product below MaximumRotation restores the previous rotation. For example, 0.5
 			// caps the tilt near 60 degrees.

@@ -14,9 +14,8 @@ public static class Messenger<T>
 	public static void AddListener(MessengerMessageType eventType, Callback<T> handler)
 	{
 		MessengerInternal.OnListenerAdding(eventType, handler);
-		Dictionary<MessengerMessageType, Delegate> messengerMessageTypes = Messenger<T>.eventTable;
 		// The indexer throws on a missing entry, so OnListenerAdding must have created it.
-		messengerMessageTypes[eventType] = (Callback<T>)messengerMessageTypes[eventType] + handler;
+		Messenger<T>.eventTable[eventType] = (Callback<T>)Messenger<T>.eventTable[eventType] + handler;
 	}
 
 	public static void Broadcast(MessengerMessageType eventType, T arg1)
@@ -46,8 +45,7 @@ public static class Messenger<T>
 	public static void RemoveListener(MessengerMessageType eventType, Callback<T> handler)
 	{
 		MessengerInternal.OnListenerRemoving(eventType, handler);
-		Dictionary<MessengerMessageType, Delegate> messengerMessageTypes = Messenger<T>.eventTable;
-		messengerMessageTypes[eventType] = (Callback<T>)messengerMessageTypes[eventType] - handler;
+		Messenger<T>.eventTable[eventType] = (Callback<T>)Messenger<T>.eventTable[eventType] - handler;
 		// Runs after the subtraction, so it sees the resulting entry.
 		MessengerInternal.OnListenerRemoved(eventType);
 	}

@@ -76,7 +76,7 @@ public class SphereScript : MonoBehaviour {
 		if(bEnabled)
 		{
 			// Starts from zero; y stays 0 so tilt never lifts the ball.
-			Vector3 Direction = new Vector3(Vector3.zero.x, 0,0);
+			Vector3 Direction = Vector3.zero;
 			Direction.z = Input.acceleration.x * Speed;
 			
 			// Tilt moves the ball by setting its position directly; clearing the velocities below
