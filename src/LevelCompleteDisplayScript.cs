@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -32,11 +31,11 @@ public class LevelCompleteDisplayScript : MonoBehaviour
 	private void Awake()
 	{
 		// The panel and these four texts survive scene loads.
-		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
-		UnityEngine.Object.DontDestroyOnLoad(this.Congratulations);
-		UnityEngine.Object.DontDestroyOnLoad(this.Score);
-		UnityEngine.Object.DontDestroyOnLoad(this.LevelComplete);
-		UnityEngine.Object.DontDestroyOnLoad(this.NextLevel);
+		DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(this.Congratulations);
+		DontDestroyOnLoad(this.Score);
+		DontDestroyOnLoad(this.LevelComplete);
+		DontDestroyOnLoad(this.NextLevel);
 		this.Congratulations.active = false;
 		this.Score.active = false;
 		this.LevelComplete.active = false;

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 public class LevelKeyScript : MonoBehaviour
@@ -18,7 +17,7 @@ public class LevelKeyScript : MonoBehaviour
 			// LevelKeyCollected unlocks the door before the key destroys itself.
 			Messenger<float>.Broadcast(MessengerMessageType.LevelKeyCollected, 0f);
 			Messenger<float>.Broadcast(MessengerMessageType.PlayKeySound, 0f);
-			UnityEngine.Object.Destroy(base.gameObject);
+			Destroy(base.gameObject);
 		}
 	}
 

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -34,7 +33,7 @@ public class PlayerScript : MonoBehaviour
 		
 		// The object survives the scene change below, so the listeners in OnEnable stay registered
 		// for the whole session.
-		UnityEngine.Object.DontDestroyOnLoad(this);
+		DontDestroyOnLoad(this);
 		// A key that was never saved reads back as 0, so a fresh install starts with an all-zero
 		// table.
 		HighScores[0] = PlayerPrefs.GetInt("HighScore0");
@@ -116,7 +115,7 @@ public class PlayerScript : MonoBehaviour
 	{
 		// The int overload excludes the upper bound, so i lies in 0..Length-1 for a non-empty
 		// array; the clamp below keeps the index in range.
-		int i = UnityEngine.Random.RandomRange(0,CollectableSounds.Length);
+		int i = Random.RandomRange(0,CollectableSounds.Length);
 		if (i > (CollectableSounds.Length-1))
 		{
 			i = CollectableSounds.Length -1;
