@@ -40,10 +40,10 @@ public class TimeScript : MonoBehaviour {
 		Messenger<int>.Broadcast(MessengerMessageType.PointsScored, (int)(SecondsRemaining * PointsPerSecondAtEndOfLevel));
 	}
 
-	void AddTo(int TT)
+	void AddTo(int T)
 	{
-		SecondsRemaining += TT;
-		TimeRemaining +=TT;
+		SecondsRemaining += T;
+		TimeRemaining +=T;
 	}
 
 	void Set(int T)
